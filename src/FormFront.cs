@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using CylaVio.Properties;
-using Microsoft.VisualBasic.PowerPacks;
 
 
 namespace CylaVio
@@ -306,7 +305,8 @@ namespace CylaVio
                     if (saved_mouse_pointUP == saved_mouse_pointDOWN)//if click with left mouse button and no drag
                     {
                         Global.selection_rectangle = new Rectangle(e.X, e.Y, 40, 40);//create 40x40 rectangle
-                        FormM.FM.RefreshIPB(saved_rectangle, saved_rectangle, false);
+                        r = Global.selection_rectangle;
+                        FormM.FM.RefreshIPB(saved_rectangle, r, false);
                         saved_rectangle = Global.selection_rectangle;
                     }
 
@@ -613,10 +613,10 @@ namespace CylaVio
             if (resize_working)
             {
                 // A and B are the width and height that keep the right and bottom edges at their
-                // saved positions. With saved (100,100,200,150) and r.X now 80, A = 200-(80-100) =
-                // 220, so the right edge stays at 300.
-                A = savedResizedRectangle.Width - (r.X - savedResizedRectangle.X);
-                B = savedResizedRectangle.Height - (r.Y - savedResizedRectangle.Y);
+                // saved positions. With saved (100,100,200,150) and the cursor now at X 80, A =
+                // 200-(80-100) = 220, so the right edge stays at 300.
+                A = savedResizedRectangle.Width - (Cursor.Position.X - savedResizedRectangle.X);
+                B = savedResizedRectangle.Height - (Cursor.Position.Y - savedResizedRectangle.Y);
                 // C and D are the width and height that keep the left and top edges fixed and move
                 // the far edge to the cursor. With saved X 100 and cursor X 350, C = 250.
                 C = savedResizedRectangle.Width + (Cursor.Position.X - (savedResizedRectangle.Width + savedResizedRectangle.X));
