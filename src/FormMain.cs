@@ -21,8 +21,7 @@ namespace CylaVio
             new FormFront();
             new FormConsole();
 
-            Global.modeText = "";
-            buttonFull.Text = Global.modeText;
+            ShowModeText();
             Global.status = "Ready";
         }
 
@@ -60,6 +59,16 @@ namespace CylaVio
             FormM.FF.Bounds = SystemInformation.VirtualScreen;
             FormM.FF.Show();
             FormM.FF.Activate();
+            ShowModeText();
+        }
+
+        /// <summary>
+        /// The mode button names the mode it switches to; Global.modeText derives it from the mode.
+        /// </summary>
+        private void ShowModeText()
+        {
+            Global.modeText = "";
+            buttonFull.Text = Global.modeText;
         }
 
         /// <summary>
@@ -78,8 +87,7 @@ namespace CylaVio
                 Global.selectionMode = "full";
                 Global.selection_rectangle = SystemInformation.VirtualScreen;
             }
-            Global.modeText = "";
-            buttonFull.Text = Global.modeText;
+            ShowModeText();
             FormM.FB.Invalidate();
         }
 

@@ -188,6 +188,10 @@ namespace CylaVio.Tests
             Assert.Equal("region", Global.selectionMode);
             Assert.Equal("Fullscreen", main.buttonFull.Text);
             Assert.Equal(new Rectangle(10, 10, 40, 40), Global.selection_rectangle);
+
+            main.buttonFull.PerformClick();
+            main.buttonRegion.PerformClick();
+            Assert.Equal("Fullscreen", main.buttonFull.Text);
         }
 
         [Fact]
