@@ -295,10 +295,10 @@ namespace CylaVio
             {
                 left_mouse_is_down = false;
                 left_click_start = true;
+                selection_started = false;
                 saved_mouse_pointUP = new Point(e.X, e.Y);
                 if (Global.selectionStatus == "new")
                 {
-                    selection_started = false;
                    
                     // Equal down and up points mean a plain click. A move of even one pixel counts
                     // as a drag.

@@ -97,10 +97,12 @@ namespace CylaVio.Tests
             Assert.True(FormM.FF.Visible && FormM.FB.Visible);
             Assert.Equal(SystemInformation.VirtualScreen, FormM.FF.Bounds);
 
-            // The first move anchors the drag; 49x30 is stored as 50x30.
+            // The first move of each drag anchors it; 49x30 is stored as 50x30.
             Drag(MouseButtons.Left, 100, 100, 101, 101, 150, 131);
             Assert.Equal(new Rectangle(101, 101, 50, 30), Global.selection_rectangle);
-            Drag(MouseButtons.Right, 120, 110, 121, 111, 221, 161);
+            Drag(MouseButtons.Left, 300, 300, 301, 301, 351, 331);
+            Assert.Equal(new Rectangle(301, 301, 50, 30), Global.selection_rectangle);
+            Drag(MouseButtons.Right, 320, 310, 321, 311, 221, 161);
             Assert.Equal(new Rectangle(201, 151, 50, 30), Global.selection_rectangle);
             Assert.Equal("ss", Global.selectionStatus);
 
