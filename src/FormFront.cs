@@ -144,6 +144,7 @@ namespace CylaVio
                 Image img_small = new Bitmap(Global.new_Img);
 
                 Global.new_bm_small = new Bitmap(img_small);
+                img_small.Dispose();
                 if (Settings.Default.Preview)
                 {
                     Global.previewShow = true;
@@ -188,6 +189,7 @@ namespace CylaVio
 
             var g1 = Graphics.FromImage(newImage);
             g1.DrawImage(image, 0, 0, newWidth, newHeight);
+            g1.Dispose();
             return newImage;
         }
 

@@ -113,8 +113,8 @@ namespace CylaVio
         public static double pts { get; set; }
 
         /// <summary>
-        /// Turning the preview off always restores the gradient background; turning it on changes
-        /// the picture box only when the comparison below holds.
+        /// Turning the preview off always restores the gradient background; turning it on shows
+        /// the captured image, when there is one.
         /// </summary>
         public static bool previewShow {
             get { return _previewShow; } set
@@ -122,10 +122,7 @@ namespace CylaVio
                 _previewShow = value;
                 if (_previewShow == true)
                 {
-
-                    // This compares references, not pixels, so a separate clipboard image with the
-                    // same content does not match.
-                    if (new_Img == Clipboard.GetImage())
+                    if (new_Img != null)
                     {
                         FormM.FM.pbHelp.BackgroundImageLayout = ImageLayout.Zoom;
                         FormM.FM.pbHelp.BackgroundImage = new_Img;
@@ -305,6 +302,7 @@ namespace CylaVio
                             break;
                     }
                 }
+                sfd.Dispose();
             }
         }
     }

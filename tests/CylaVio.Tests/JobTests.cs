@@ -224,6 +224,9 @@ namespace CylaVio.Tests
                     Assert.Equal("Captured 98x78", Global.status);
                 }
                 Assert.EndsWith("Captured 98x78 at 621,321\n", FormM.FC.richTextBox1.Text);
+                Global.previewShow = false;
+                Global.previewShow = true;
+                Assert.Same(Global.new_Img, main.pbHelp.BackgroundImage);
             }
         }
 
