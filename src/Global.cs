@@ -49,13 +49,13 @@ namespace CylaVio
                 // This raw assignment is overwritten below; readers only ever see the normalized
                 // value.
                 _sr = value;
-                if (value.Width < 20)
+                if (value.Width < rectangleMin)
                 {
-                    value.Width = 20;
+                    value.Width = rectangleMin;
                 }
-                if (value.Height < 20)
+                if (value.Height < rectangleMin)
                 {
-                    value.Height = 20;
+                    value.Height = rectangleMin;
                 }
                 // Checked after the minimum is applied, so a 20 minimum stays 20 and only odd
                 // sizes above it grow by one.
