@@ -118,20 +118,13 @@ namespace CylaVio
                 Bitmap oBitmap = new Bitmap(ir.Width - 2, ir.Height - 2, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
                 Graphics oGraphics = Graphics.FromImage(oBitmap);
-                Size omySize = new Size();
-
-                omySize.Width = oBitmap.Width;
-                omySize.Height = oBitmap.Height;
                 // CopyFromScreen takes screen coordinates, so the selection rectangle is kept in
                 // screen coordinates. A 100x50 selection at (10,20) copies 98x48 pixels from
                 // (11,21).
-                oGraphics.CopyFromScreen(ir.Left + 1, ir.Top + 1, 0, 0, omySize, CopyPixelOperation.SourceCopy);
+                oGraphics.CopyFromScreen(ir.Left + 1, ir.Top + 1, 0, 0, oBitmap.Size, CopyPixelOperation.SourceCopy);
            
-                Image image2 = new Bitmap(oBitmap);
-
-                // new_Img is its own Bitmap, so it stays valid after oBitmap and image2 are
-                // disposed below.
-                Global.new_Img = new Bitmap(image2);
+                // new_Img is its own Bitmap, so it stays valid after oBitmap is disposed below.
+                Global.new_Img = new Bitmap(oBitmap);
 
                 Clipboard.SetImage(oBitmap);
 
@@ -141,10 +134,7 @@ namespace CylaVio
 
                
 
-                Image img_small = new Bitmap(Global.new_Img);
-
-                Global.new_bm_small = new Bitmap(img_small);
-                img_small.Dispose();
+                Global.new_bm_small = new Bitmap(Global.new_Img);
                 if (Settings.Default.Preview)
                 {
                     Global.previewShow = true;
@@ -155,7 +145,6 @@ namespace CylaVio
 
                 FormM.FM.pbHelp.Invalidate();
                 oGraphics.Dispose();
-                image2.Dispose();
                 oBitmap.Dispose();
                 FormM.FB.Invalidate();
             }
@@ -171,7 +160,7 @@ namespace CylaVio
         /// </summary>
         public Image resizeImage(Image imgToResize, Size size)
         {
-            return (Image)(new Bitmap(imgToResize, size));
+            return new Bitmap(imgToResize, size);
         }
         public static Image ScaleImage(Image image, int maxWidth, int maxHeight)
         {
