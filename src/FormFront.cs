@@ -203,15 +203,9 @@ namespace CylaVio
         private void PB1_MouseDown(object sender, MouseEventArgs e)
         {
           
-            int pdd = Global.region_padding;
-
-        
-
             if (Global.selectionStatus == "new" || Global.selectionStatus== "ss")
             {
                
-
-                Point loc = new Point(e.X, e.Y);
                 if (e.Button == MouseButtons.Left)
                 {
                     if (Global.selectionStatus == "new" || Global.selectionStatus == "ss")
@@ -365,16 +359,14 @@ namespace CylaVio
             bool chng = false;
 
             Point loc = new Point(e.X, e.Y);
-            Point mouselocation = Cursor.Position;
             bool moving = false;
 
             if (Global.selectionMode == "region" && Global.selectionStatus == "made")
             {
                 #region resize rect
-                Point cr = new Point(e.X, e.Y);
                 // When the pointer is on a corner handle, the resize takes this move and the
                 // selection and move code below is skipped.
-                moving = this.resizeCheck(cr, "mousemove");
+                moving = this.resizeCheck(loc, "mousemove");
                 #endregion
             }
            
@@ -508,7 +500,7 @@ namespace CylaVio
                         
                         Point curr_loc = saved_loc_after_rClick_start;
 
-                        curr_loc.Offset(new Point(Cursor.Position.X, Cursor.Position.Y));
+                        curr_loc.Offset(Cursor.Position);
                         r.Location = curr_loc;
 
                         // Keeps the rectangle between 0 and the virtual screen's width and height
@@ -557,7 +549,6 @@ namespace CylaVio
             int padd = Global.region_padding;
             bool chng = false;
 
-            Rectangle tmp = Global.selection_rectangle;
             Rectangle r = Global.selection_rectangle;
            
             Rectangle temp_p1 = new Rectangle(0, 0, 0, 0);
