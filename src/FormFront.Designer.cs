@@ -33,7 +33,7 @@ namespace CylaVio
             this.PB1.Click += new System.EventHandler(this.PB1_Click);
             this.PB1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PB1_MouseDown);
             this.PB1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PB1_MouseMove);
-            this.PB1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.FrontPB_MouseUp);
+            this.PB1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PB1_MouseUp);
             // 
             // FormFront
             // 
@@ -55,7 +55,7 @@ namespace CylaVio
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormFront_FormClosed);
             this.SizeChanged += new System.EventHandler(this.FormFront_SizeChanged);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormFront_KeyDown);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.FormTrans_MouseDown);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.FormFront_MouseDown);
             ((System.ComponentModel.ISupportInitialize)(this.PB1)).EndInit();
             this.ResumeLayout(false);
 

@@ -92,8 +92,8 @@ namespace CylaVio
         #endregion
 
         
-        #region Form Trans Moose Controlss
-        private void FormTrans_MouseDown(object sender, MouseEventArgs e)
+        #region Form mouse controls
+        private void FormFront_MouseDown(object sender, MouseEventArgs e)
         {
 
                 
@@ -193,7 +193,7 @@ namespace CylaVio
 
 
         #region Paint methods
-        private void FormTrans_Paint(object sender, PaintEventArgs e)
+        private void FormFront_Paint(object sender, PaintEventArgs e)
         {
 
         }
@@ -272,7 +272,7 @@ namespace CylaVio
             FormM.FM.KeyDownArguments(e);
         }
 
-        private void FrontPB_MouseUp(object sender, MouseEventArgs e)
+        private void PB1_MouseUp(object sender, MouseEventArgs e)
         {
             Rectangle r = Global.selection_rectangle;
             int pd = Global.region_padding;
@@ -621,7 +621,7 @@ namespace CylaVio
             }
 
             #region resizing
-            #region part1
+            #region top-left handle
             // Top-left handle: the corner follows the cursor, and the right and bottom edges stay
             // where they were.
             if (temp_p1.Contains(cursor.X, cursor.Y))
@@ -650,7 +650,7 @@ namespace CylaVio
                 }
             }
             #endregion
-            #region part2
+            #region top-right handle
             else if (temp_p2.Contains(cursor.X, cursor.Y))
             {
 
@@ -674,7 +674,7 @@ namespace CylaVio
                 }
             }
             #endregion
-            #region part3
+            #region bottom-left handle
             else if (temp_p3.Contains(cursor.X, cursor.Y))
             {
 
@@ -700,7 +700,7 @@ namespace CylaVio
 
             }
             #endregion
-            #region part4
+            #region bottom-right handle
             else if (temp_p4.Contains(cursor.X, cursor.Y))
             {
 
