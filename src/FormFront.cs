@@ -75,7 +75,7 @@ namespace CylaVio
         }
 
         /// <summary>
-        /// Native.
+        /// The user32 calls that read and set the overlay's extended window style.
         /// </summary>
         internal static class NativeWinAPI
         {

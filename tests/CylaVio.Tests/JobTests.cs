@@ -13,9 +13,9 @@ using Xunit;
 namespace CylaVio.Tests
 {
     /// <summary>
-    /// One test a job of shared/JOBS.md, each through a main window started as Program.Main
-    /// starts it. Mouse events reach the overlay's own handlers, with the pointer at the same
-    /// screen position, as X delivers them.
+    /// One test for each job the program offers, each through a main window started as
+    /// Program.Main starts it. Mouse events reach the overlay's own handlers, with the pointer at
+    /// the same screen position, as X delivers them.
     /// </summary>
     public class JobTests : IDisposable
     {
